@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class MoveToTaget : MonoBehaviour 
+{
+	public Transform target;
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+
+		transform.position=Vector3.MoveTowards(transform.position,target.position,Time.deltaTime*GameModel.speed);
+
+		// Within one unit of its target the vase is removed; it costs a life unless it is tagged
+		// breaked.
+		if(Vector3.Distance(transform.position,target.position)<=1)
+		{
+			if(tag!="breaked")
+			{
+			GameModel.veselCounterEmpty++;
+			}
+			Destroy(this.gameObject);	
+		}
+	}
+}
