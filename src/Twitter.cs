@@ -3,6 +3,7 @@ using UnityEngine;
 public class Twitter : MonoBehaviour 
 {
 	const string Address="http://twitter.com/intent/tweet";
+	public const string StoreAddress="https://play.google.com/store/apps/details?id=com.lanteno.IdolBreakers";
 	// Use this for initialization
 	void Start () 
 	{
@@ -22,7 +23,7 @@ public class Twitter : MonoBehaviour
 		// not the current game's score.
 		Application.OpenURL(Address+
 		                    "?text="    +WWW.EscapeURL("Tap & Hit the Pot,Check out my Great Score "+GameModel.bestScore)+
-		                    "&url="    +WWW.EscapeURL("https://play.google.com/store/apps/details?id=com.lanteno.IdolBreakers")+
+		                    "&url="    +WWW.EscapeURL(StoreAddress)+
 		                    "&related="+WWW.EscapeURL("")+
 		                    "&lang="   +WWW.EscapeURL("en"));
 	}
