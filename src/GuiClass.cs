@@ -164,7 +164,7 @@ public class GuiClass : MonoBehaviour
 		
 			
 			// This is set every frame while the panel shows, which freezes physics and
-			// WaitForSeconds coroutines; it returns to 1 only through the unpaused branch.
+			// WaitForSeconds coroutines; it returns to 1 through the unpaused branch or MainMenu.Start.
 			Time.timeScale=0;
 		}
 		else

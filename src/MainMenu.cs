@@ -46,6 +46,8 @@ public class MainMenu : MonoBehaviour
 		Debug.Log ("my name is ="+name);
 		//initialisation of bestscore
          GameModel.bestScore=PlayerPrefs.GetInt("BestScore",1);
+		// The pause and game-over panels leave time frozen.
+		Time.timeScale=1;
 		GoogleMobileAdsDemoScript.isShow=true;
 		// Continue appears only when the last game was left through the pause panel, which leaves
 		// isPause true.
@@ -181,6 +183,7 @@ public class MainMenu : MonoBehaviour
 			if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*topGap),(int)(Screen.width/100*30),(int)(Screen.width/100*7)), string.Empty,highscoreStyle ) )
 			{
 				isHighScore=true;
+				StartCoroutine(ShowAd());
 
 			}
 			topGap+=13;

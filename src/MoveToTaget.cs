@@ -27,4 +27,14 @@ public class MoveToTaget : MonoBehaviour
 			Destroy(this.gameObject);	
 		}
 	}
+
+	// A hit breaks the vase and scores once; it flies on and costs no life at its target.
+	void OnCollisionEnter(Collision collision)
+	{
+		if(tag!="breaked")
+		{
+			tag="breaked";
+			GameModel.score++;
+		}
+	}
 }
