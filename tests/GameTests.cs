@@ -201,6 +201,9 @@ public class GameTests
 		Click("continueStyle");
 		Assert.Contains("button playAgainStyle",Drawn);
 		Assert.Equal(5,GameModel.score);
+		GameModel.score=3;
+		Click("mainMenuStyle");
+		Assert.Equal(5,PlayerPrefs.GetInt("BestScore",1));
 	}
 
 	[Fact]
