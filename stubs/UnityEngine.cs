@@ -79,7 +79,9 @@ namespace UnityEngine
 			var path=body.velocity*Time.deltaTime;
 			body.transform.position=from+path;
 			var mine=body.gameObject.GetComponent<SphereCollider>();
-			foreach(var other in Live<SphereCollider>().Where(o => mine!=null && o.gameObject.rigidbody==null))
+			if(mine==null)
+				return;
+			foreach(var other in Live<SphereCollider>().Where(o => o.gameObject.rigidbody==null))
 			{
 				var d=other.transform.position-from;
 				float length=path.x*path.x+path.y*path.y+path.z*path.z;
