@@ -21,6 +21,8 @@ public class GameTests
 
 	static string Drawn => string.Join("\n",GUI.drawn);
 
+	static int LifeIcons => GUI.drawn.Count(d => d.StartsWith("texture lifeTextue"));
+
 	static int Count(string name) => Engine.objects.Count(o => o.name==name);
 
 	// Taps the middle of the button drawn with that style, then plays a frame.
@@ -75,7 +77,7 @@ public class GameTests
 		Click("playStyle");
 		Assert.False(GuiClass.isPause || GuiClass.isgameOver);
 		Assert.Equal(0,GameModel.score);
-		Assert.Equal(3,GUI.drawn.Count(d => d.StartsWith("texture lifeTextue")));
+		Assert.Equal(3,LifeIcons);
 	}
 
 	[Fact]
@@ -115,7 +117,7 @@ public class GameTests
 		StartPlay();
 		Program.Run("frames 600");
 		Assert.Equal(1,GameModel.veselCounterEmpty);
-		Assert.Equal(2,GUI.drawn.Count(d => d.StartsWith("texture lifeTextue")));
+		Assert.Equal(2,LifeIcons);
 	}
 
 	[Fact]
@@ -222,7 +224,7 @@ public class GameTests
 		GameModel.score=9;
 		Click("restartStyle");
 		Assert.Equal(9,PlayerPrefs.GetInt("BestScore",1));
-		Assert.Equal(3,GUI.drawn.Count(d => d.StartsWith("texture lifeTextue")));
+		Assert.Equal(3,LifeIcons);
 		Assert.Null(GameObject.Find("GameOver"));
 		GameModel.veselCounterEmpty=3;
 		Program.Run("frames 1");
