@@ -14,8 +14,8 @@ public class ScreenPopUp : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// && binds tighter than ||, so any touch passes even after isTap is set.
-		if(Input.touchCount>0 || Input.GetMouseButtonUp(0) && !isTap)
+		// && binds tighter than ||, so a touch that begins passes even after isTap is set.
+		if(Input.touchCount>0 && Input.GetTouch(0).phase==TouchPhase.Began || Input.GetMouseButtonUp(0) && !isTap)
 		{
 			
 			// The very first tap shows the instructions and clears FirstPlay. A later tap starts

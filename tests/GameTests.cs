@@ -88,6 +88,9 @@ public class GameTests
 		Assert.Equal(500,GameObject.Find("TapPrompt").GetComponent<TextMesh>().fontSize);
 		Assert.Equal(0,PlayerPrefs.GetInt("FirstPlay",1));
 		Assert.False(ScreenPopUp.isTap);
+		// The finger that tapped stays down and moves.
+		Program.Run("drag 650 360");
+		Assert.False(ScreenPopUp.isTap);
 		Program.Run("click 640 360");
 		Assert.True(ScreenPopUp.isTap);
 		Assert.Null(GameObject.Find("TapPrompt"));
