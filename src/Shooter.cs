@@ -110,7 +110,6 @@ public class Shooter : MonoBehaviour
         if (!GuiClass.isPause && ScreenPopUp.isTap)
         {
 
-            canMove = false;
             Destroy(aimObj, .1f);
             // Only a release after touch movement over 0.1 pixels fires; a mouse-only release
             // leaves the delta at zero.
@@ -123,6 +122,7 @@ public class Shooter : MonoBehaviour
 
             target = gameObject;
         }
+        canMove = false;
         Destroy(aimObj, .1f);
     }
 	
