@@ -112,11 +112,11 @@ public class GuiClass : MonoBehaviour
 			}
 			// Integer division runs before the multiply, so percentages truncate; a 1080-pixel
 			// width gives 10*20 = 200, not 216.
-			GUI.DrawTexture(new Rect((int)(Screen.width/100*20),(int)(Screen.height/100*20),(int)(Screen.width/100*60),(int)(Screen.height/100*80)),gameOverBackGround);
-			GUI.Label( new Rect((int)(Screen.width/100*36),(int)(Screen.height/100*30),(int)(Screen.width/100*25),(int)(Screen.width/100*12)),"Game Over",GOlabelStyle);
-			GUI.Label( new Rect((int)(Screen.width/100*33),(int)(Screen.height/100*45),(int)(Screen.width/100*34),(int)(Screen.width/100*5))," Score: "+GameModel.score,labelStyle);
+			GUI.DrawTexture(new Rect(Screen.width/100*20,Screen.height/100*20,Screen.width/100*60,Screen.height/100*80),gameOverBackGround);
+			GUI.Label( new Rect(Screen.width/100*36,Screen.height/100*30,Screen.width/100*25,Screen.width/100*12),"Game Over",GOlabelStyle);
+			GUI.Label( new Rect(Screen.width/100*33,Screen.height/100*45,Screen.width/100*34,Screen.width/100*5)," Score: "+GameModel.score,labelStyle);
 
-			if( GUI.Button( new Rect((int)(Screen.width/100*35),(int)(Screen.height/100*56),(int)(Screen.width/100*30),(int)(Screen.width/100*7)),string.Empty,restartStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*35,Screen.height/100*56,Screen.width/100*30,Screen.width/100*7),string.Empty,restartStyle ) )
 			{
 				isgameOver=false;
 				try
@@ -140,7 +140,7 @@ public class GuiClass : MonoBehaviour
 				}
 			}
 
-			if( GUI.Button( new Rect((int)(Screen.width/100*35),(int)(Screen.height/100*68),(int)(Screen.width/100*30),(int)(Screen.width/100*6)),string.Empty,mainMenuStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*35,Screen.height/100*68,Screen.width/100*30,Screen.width/100*6),string.Empty,mainMenuStyle ) )
 			{
 				
 				if(PlayerPrefs.GetInt("BestScore",1)<GameModel.score)
@@ -152,7 +152,7 @@ public class GuiClass : MonoBehaviour
 				Application.LoadLevel("MainMenu");
 			}
 
-			if( GUI.Button( new Rect((int)(Screen.width/100*35),(int)(Screen.height/100*80),(int)(Screen.width/100*30),(int)(Screen.width/100*6)),"  ", submittedStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*35,Screen.height/100*80,Screen.width/100*30,Screen.width/100*6),"  ", submittedStyle ) )
 			{
 				if(PlayerPrefs.GetInt("BestScore",1)<GameModel.score)
 				{
@@ -171,8 +171,8 @@ public class GuiClass : MonoBehaviour
 		{
 			labelStyle.normal.textColor=Color.white;
 			labelStyle.normal.textColor=Color.black;
-			GUI.Label(new Rect((int)(Screen.width/100*79),(int)(Screen.height/100*80),(int)(Screen.width/100*20),(int)(Screen.width/100*10)),"Best Score = "+GameModel.bestScore+"\nScore = "+GameModel.score,labelStyle);
-			if( GUI.Button( new Rect((int)(Screen.width/100*3),(int)(Screen.height/100*85),(int)(Screen.width/100*20),(int)(Screen.width/100*7)),string.Empty ,SoundStyle) )
+			GUI.Label(new Rect(Screen.width/100*79,Screen.height/100*80,Screen.width/100*20,Screen.width/100*10),"Best Score = "+GameModel.bestScore+"\nScore = "+GameModel.score,labelStyle);
+			if( GUI.Button( new Rect(Screen.width/100*3,Screen.height/100*85,Screen.width/100*20,Screen.width/100*7),string.Empty ,SoundStyle) )
 			{
 				if(gameModel.isSound==1)
 				{
@@ -190,7 +190,7 @@ public class GuiClass : MonoBehaviour
 				}
 			}
 			
-			if( GUI.Button( new Rect((int)(Screen.width/100*3),(int)(Screen.height/100*3),(int)(Screen.width/100*20),(int)(Screen.width/100*7)) ,string.Empty, pauseStyle) )
+			if( GUI.Button( new Rect(Screen.width/100*3,Screen.height/100*3,Screen.width/100*20,Screen.width/100*7) ,string.Empty, pauseStyle) )
 			{
 				if(isPause)
 					isPause=false;
@@ -201,13 +201,13 @@ public class GuiClass : MonoBehaviour
 			if(isPause)
 			{
 				Time.timeScale=0;
-				GUI.DrawTexture(new Rect((int)(Screen.width/100*30),(int)(Screen.height/100*20),(int)(Screen.width/100*40),(int)(Screen.height/100*60)),gameOverBackGround);
+				GUI.DrawTexture(new Rect(Screen.width/100*30,Screen.height/100*20,Screen.width/100*40,Screen.height/100*60),gameOverBackGround);
 	
-				if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*40),(int)(Screen.width/100*25),(int)(Screen.width/100*7)),string.Empty,playAgainStyle ) )
+				if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*40,Screen.width/100*25,Screen.width/100*7),string.Empty,playAgainStyle ) )
 				{
 					isPause=false;
 				}
-				if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*55),(int)(Screen.width/100*25),(int)(Screen.width/100*7)),string.Empty,mainMenuStyle ) )
+				if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*55,Screen.width/100*25,Screen.width/100*7),string.Empty,mainMenuStyle ) )
 				{
 					// Only the saved value is updated here; MainMenu.Start reloads
 					// GameModel.bestScore from it.

@@ -99,16 +99,16 @@ public class MainMenu : MonoBehaviour
 		}
 		if(israte)
 		{
-			GUI.DrawTexture(new Rect((int)(Screen.width/100*20),(int)(Screen.height/100*20),(int)(Screen.width/100*60),(int)(Screen.height/100*80)),gameOverBackGround);
-			GUI.Label( new Rect((int)(Screen.width/100*36),(int)(Screen.height/100*40),(int)(Screen.width/100*28),(int)(Screen.width/100*10)),"Rate this app",labelStyle);
-			if( GUI.Button( new Rect((int)(Screen.width/100*36),(int)(Screen.height/100*60),(int)(Screen.width/100*28),(int)(Screen.width/100*7)),string.Empty,rateStyle ) )
+			GUI.DrawTexture(new Rect(Screen.width/100*20,Screen.height/100*20,Screen.width/100*60,Screen.height/100*80),gameOverBackGround);
+			GUI.Label( new Rect(Screen.width/100*36,Screen.height/100*40,Screen.width/100*28,Screen.width/100*10),"Rate this app",labelStyle);
+			if( GUI.Button( new Rect(Screen.width/100*36,Screen.height/100*60,Screen.width/100*28,Screen.width/100*7),string.Empty,rateStyle ) )
 			{
 				Debug.Log("InRate");
 				Application.OpenURL("http://rate.example/app");
 				Application.Quit();
 				
 			}
-			if( GUI.Button( new Rect((int)(Screen.width/100*36),(int)(Screen.height/100*75),(int)(Screen.width/100*28),(int)(Screen.width/100*7)),string.Empty,laterStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*36,Screen.height/100*75,Screen.width/100*28,Screen.width/100*7),string.Empty,laterStyle ) )
 			{
 				Application.Quit();
 			}
@@ -124,23 +124,23 @@ public class MainMenu : MonoBehaviour
 				canClose=false;
 			}
 
-			GUI.DrawTexture(new Rect((int)(Screen.width/100*20),(int)(Screen.height/100*20),(int)(Screen.width/100*60),(int)(Screen.height/100*80)),gameOverBackGround);
-			GUI.Label( new Rect((int)(Screen.width/100*33),(int)(Screen.height/100*30),(int)(Screen.width/100*34),(int)(Screen.width/100*12)),"High Score",BSlabelStyle);
-			GUI.Label( new Rect((int)(Screen.width/100*34),(int)(Screen.height/100*45),(int)(Screen.width/100*30),(int)(Screen.width/100*12)),""+GameModel.bestScore,labelStyle);
+			GUI.DrawTexture(new Rect(Screen.width/100*20,Screen.height/100*20,Screen.width/100*60,Screen.height/100*80),gameOverBackGround);
+			GUI.Label( new Rect(Screen.width/100*33,Screen.height/100*30,Screen.width/100*34,Screen.width/100*12),"High Score",BSlabelStyle);
+			GUI.Label( new Rect(Screen.width/100*34,Screen.height/100*45,Screen.width/100*30,Screen.width/100*12),""+GameModel.bestScore,labelStyle);
 
 
-			if( GUI.Button( new Rect((int)(Screen.width/100*36),(int)(Screen.height/100*67),(int)(Screen.width/100*14),(int)(Screen.width/100*5)),string.Empty,facebookStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*36,Screen.height/100*67,Screen.width/100*14,Screen.width/100*5),string.Empty,facebookStyle ) )
 			{
 				FBController fbc=new FBController();
 				fbc.Sharing();
 			}
-			if( GUI.Button( new Rect((int)(Screen.width/100*51),(int)(Screen.height/100*67),(int)(Screen.width/100*14),(int)(Screen.width/100*5)),string.Empty,twitterStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*51,Screen.height/100*67,Screen.width/100*14,Screen.width/100*5),string.Empty,twitterStyle ) )
 			{
 				Twitter twit=new Twitter();
 				twit.OnClick();
 				
 			}
-			if( GUI.Button( new Rect((int)(Screen.width/100*33),(int)(Screen.height/100*75),(int)(Screen.width/100*35),(int)(Screen.width/100*7)),string.Empty,leaderBoardStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*33,Screen.height/100*75,Screen.width/100*35,Screen.width/100*7),string.Empty,leaderBoardStyle ) )
 			{
 				LeaderBordTest.LogIn();
 				LeaderBordTest.ShowLeaderBoard();
@@ -156,8 +156,8 @@ public class MainMenu : MonoBehaviour
 			// topGap is rebuilt every OnGUI call and each button moves it down by 13% of the
 			// height; rows sit at 38, 51 and 64, or at 38 through 77 when Continue shows.
 			topGap=38;
-			GUI.DrawTexture(new Rect((int)(Screen.width/100*23),(int)(Screen.height/100*8),(int)(Screen.width/100*65),(int)(Screen.height/100*30)),titleTexture);
-			if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*topGap),(int)(Screen.width/100*30),(int)(Screen.width/100*7)), string.Empty,playStyle ) )
+			GUI.DrawTexture(new Rect(Screen.width/100*23,Screen.height/100*8,Screen.width/100*65,Screen.height/100*30),titleTexture);
+			if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*topGap,Screen.width/100*30,Screen.width/100*7), string.Empty,playStyle ) )
 			{
 				GoogleMobileAdsDemoScript.isInit=true;
 				GuiClass.isPause=false;
@@ -172,7 +172,7 @@ public class MainMenu : MonoBehaviour
 			if(isContinu)
 			{
 				topGap+=13;
-			   if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*topGap),(int)(Screen.width/100*30),(int)(Screen.width/100*7)), string.Empty,continueStyle ) )
+			   if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*topGap,Screen.width/100*30,Screen.width/100*7), string.Empty,continueStyle ) )
 			   {
 				  // Both flags stay as they are, so the game resumes with the pause panel open.
 				  Application.LoadLevel(1);
@@ -180,14 +180,14 @@ public class MainMenu : MonoBehaviour
 			   }
 			}
 			topGap+=13;
-			if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*topGap),(int)(Screen.width/100*30),(int)(Screen.width/100*7)), string.Empty,highscoreStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*topGap,Screen.width/100*30,Screen.width/100*7), string.Empty,highscoreStyle ) )
 			{
 				isHighScore=true;
 				StartCoroutine(ShowAd());
 
 			}
 			topGap+=13;
-			if( GUI.Button( new Rect((int)(Screen.width/100*38),(int)(Screen.height/100*topGap),(int)(Screen.width/100*30),(int)(Screen.width/100*7)), string.Empty,moreAppsStyle ) )
+			if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*topGap,Screen.width/100*30,Screen.width/100*7), string.Empty,moreAppsStyle ) )
 			{
 				Application.OpenURL("http://moreapps.example/");
 				
