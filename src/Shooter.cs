@@ -27,7 +27,7 @@ public class Shooter : MonoBehaviour
     void Start()
     {
     	// The integer Range returns 0 or 1, so each direction is equally likely.
-    	windDirection = UnityEngine.Random.Range(0, 2) == 1 ? true : false;
+    	windDirection = UnityEngine.Random.Range(0, 2) == 1;
     }
 
     private bool isExit;
@@ -35,9 +35,9 @@ public class Shooter : MonoBehaviour
     public GameObject flag;
 
     private bool canMove;
-    private UnityEngine.GameObject obj;
+    private GameObject obj;
 
-    UnityEngine.Vector2 touchDeltaPosition;
+    Vector2 touchDeltaPosition;
 
     void Update()
     {
@@ -53,10 +53,9 @@ public class Shooter : MonoBehaviour
         {
             Debug.Log("helllooooo");
             float x = Input.mousePosition.x;
-            float y = Input.mousePosition.y;
             // Only the mouse x is used; the fixed y and a depth of 20 from the camera keep the aim
             // on one line.
-            UnityEngine.Vector3 dif = Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(x, -6, 20));
+            Vector3 dif = Camera.main.ScreenToWorldPoint(new Vector3(x, -6, 20));
             try
             {
                 aimObj.transform.position = dif;
@@ -100,7 +99,7 @@ public class Shooter : MonoBehaviour
     {
 
         canMove = true;
-        aimObj = Instantiate(aimObjins, right.transform.position, UnityEngine.Quaternion.identity) as GameObject;
+        aimObj = Instantiate(aimObjins, right.transform.position, Quaternion.identity) as GameObject;
         LookAtTargit.target = aimObj;
     }
 
@@ -118,7 +117,7 @@ public class Shooter : MonoBehaviour
                 isShoot = true;
             }
             // Cleared so each shot needs a fresh swipe.
-            touchDeltaPosition = UnityEngine.Vector2.zero;
+            touchDeltaPosition = Vector2.zero;
 
             target = gameObject;
         }

@@ -7,7 +7,7 @@ using System.Collections;
 /// Lazy singleton: when no instance exists, one is added as a component on the shared persistent
 /// object.
 /// </summary>
-public class Singleton<T> : UnityEngine.MonoBehaviour where T : class
+public class Singleton<T> : MonoBehaviour where T : class
 {
     protected static T _instance;
     public static T instance { get {
@@ -24,12 +24,12 @@ public class Singleton<T> : UnityEngine.MonoBehaviour where T : class
     {
         // Every construction replaces the stored instance, so the most recently constructed
         // component wins.
-        Singleton<T>._instance = this as T ;
+        _instance = this as T ;
     }
 
     public static void Instantiate()
     {
-        Singleton<T>._instance = Singleton<T>.instance;
+        _instance = instance;
     }
 
     // Coroutines
