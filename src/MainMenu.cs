@@ -183,7 +183,7 @@ public class MainMenu : MonoBehaviour
 			if( GUI.Button( new Rect(Screen.width/100*38,Screen.height/100*topGap,Screen.width/100*30,Screen.width/100*7), string.Empty,highscoreStyle ) )
 			{
 				isHighScore=true;
-				StartCoroutine(ShowAd());
+				StartCoroutine(EnableClose());
 
 			}
 			topGap+=13;
@@ -211,7 +211,7 @@ public class MainMenu : MonoBehaviour
 		FB.Logout();
 		
 	}
-	IEnumerator ShowAd()
+	IEnumerator EnableClose()
 	{
 		yield return new WaitForSeconds(0.5f);
 		canClose=true;

@@ -55,10 +55,10 @@ public class Shooter : MonoBehaviour
             float x = Input.mousePosition.x;
             // Only the mouse x is used; the fixed y and a depth of 20 from the camera keep the aim
             // on one line.
-            Vector3 dif = Camera.main.ScreenToWorldPoint(new Vector3(x, -6, 20));
+            Vector3 aimPosition = Camera.main.ScreenToWorldPoint(new Vector3(x, -6, 20));
             try
             {
-                aimObj.transform.position = dif;
+                aimObj.transform.position = aimPosition;
                 // While dragging, a shot fires every frame only in the bonus level.
                 isShoot=isBonusLevel;
             }
